@@ -49,6 +49,7 @@ public class Host
 			return;
 		}
 		Engine.ClearScene();
+		LightmapSettings.lightmaps = new LightmapData[0];
 		scene = name;
 		build();
 		Engine.Wake();

@@ -153,7 +153,7 @@ public static partial class Scenes
 		cam.AddComponent<AudioSource>();
 		cam.AddComponent<Animation>();
 		Main_handler h = cam.AddComponent<Main_handler>();
-		h.back = Gui("back", 0, 0);
+		h.back = Gui("back", 0, 0, null, 114, 48);
 		h.bgMusic = Clip("bgMusic");
 		h.touch = Clip("touch");
 		h.isFX = true;

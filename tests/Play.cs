@@ -7,34 +7,39 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Runs the example from the start, as a player would, with its own saved settings and a seed.
+/// Runs the example from the start, as a player would, with fresh saved settings and a seed.
 /// </summary>
 public static class Play
 {
-	public static string Prefs;
-
-	public static string Run(string commands, int seed = 1, bool freshPrefs = true)
+	// Starts at Preload; a later scene is loaded after it, as when the game gets there.
+	public static string Run(string commands, string scene = "Preload", string prefs = "", int seed = 1)
 	{
-		if (freshPrefs || Prefs == null)
-		{
-			Prefs = Path.Combine(Path.GetTempPath(), "racer-test-" + Guid.NewGuid() + ".txt");
-		}
-		PlayerPrefs.path = Prefs;
+		string path = Path.Combine(Path.GetTempPath(), "racer-test-" + Guid.NewGuid() + ".txt");
+		File.WriteAllText(path, prefs);
+		PlayerPrefs.path = path;
 		UnityEngine.Random.seed = seed;
 		StringWriter output = new StringWriter();
 		Host host = new Host(output);
 		host.Start("Preload");
+		if (scene != "Preload")
+			host.Start(scene);
 		host.Run(new StringReader(commands));
-		return output.ToString();
+		return output.ToString().Replace("\r", "");
 	}
 
-	// The last line that shows the object, from a show command.
-	public static string Line(string output, string name)
+	// The lines that the show commands printed, one entry a show.
+	public static string[] Shows(string output)
 	{
-		string found = null;
-		foreach (string line in output.Split('\n'))
+		string[] parts = output.Split("> show");
+		return parts[1..];
+	}
+
+	// The object's line in one show, or null.
+	public static string Line(string show, string name)
+	{
+		foreach (string line in show.Split('\n'))
 			if (line.StartsWith(name + " ["))
-				found = line.TrimEnd();
-		return found;
+				return line;
+		return null;
 	}
 }
