@@ -46,7 +46,8 @@ public static partial class Scenes
 
 	static GameObject Projectile(string name)
 	{
-		GameObject go = Solid(name, 0, 0, 0, "Untagged", new Vector3(0.5f, 0.5f, 1));
+		// Long enough that a frame's step does not carry it past a car or a block.
+		GameObject go = Solid(name, 0, 0, 0, "Untagged", new Vector3(0.5f, 0.5f, 8));
 		go.AddComponent<Rigidbody>();
 		return Lasting(go, 2);
 	}
@@ -101,7 +102,6 @@ public static partial class Scenes
 		GameObject debris = Obj("Car_Debris");
 		debris.AddComponent<Renderer>();
 		debris.AddComponent<_rendererChange>();
-		debris.AddComponent<newAI>();
 		Lasting(debris, 2);
 		GUITexture gui;
 		GameObject lost = Popup("LostPopup", 0.12f, 0.5f, out gui);
