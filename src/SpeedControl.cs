@@ -120,7 +120,7 @@ public class SpeedControl : MonoBehaviour {
 	{
 		// Missing keys read as 0, so on a first run tempSpeed is 0 and every boost setting of
 		// CarControl.speed gives 0.
-		HighScore=PlayerPrefs.GetInt("High Score");		
+		HighScore=PlayerPrefs.GetInt("HighScore");		
 		tempSpeed=PlayerPrefs.GetFloat("speed");
 	}
 	

@@ -17,12 +17,12 @@ public Transform V4;
 bool isStart= false;
 	// Use this for initialization
 	void Start () {
-		// The vehicle number maps to its transform (1 to V4, 2 to V2, 3 to V3, 4 to V1); any other
-		// value leaves the target null.
+		// The vehicle number maps to its transform (1 to V1 up to 4 to V4); any other value leaves
+		// the target null.
 		switch(MenuHandler.vehiclCount){
 			
 		case 1:
-			target = V4;
+			target = V1;
 			
 			break;
 		case 2:
@@ -34,7 +34,7 @@ bool isStart= false;
 		
 			break;
 		case 4:
-			target = V1;
+			target = V4;
 		
 			break;
 		
@@ -52,9 +52,8 @@ bool isStart= false;
 		
 		if(isStart){
 
-			// The argument order eases the target's x toward the camera's x, and the tiny smooth
-			// time of 0.3/90 makes the camera snap almost at once.
-			float newPosition = Mathf.SmoothDamp(target.position.x, transform.position.x, ref yVelocity, smoothTime/90);
+			// The tiny smooth time of 0.3/90 makes the camera snap almost at once.
+			float newPosition = Mathf.SmoothDamp(transform.position.x, target.position.x, ref yVelocity, smoothTime/90);
 			transform.position = new Vector3(newPosition, transform.position.y, transform.position.z);
 		}
 		

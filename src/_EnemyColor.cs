@@ -25,8 +25,6 @@ public class _EnemyColor : MonoBehaviour {
         }
         
 
-        // The clamp lets the index reach Length-1, so adding 1 here can go past the array's last
-        // element.
-        renderer.sharedMaterial.mainTexture = EnemyTexture[EnemyTexture_Index + 1];
+        renderer.sharedMaterial.mainTexture = EnemyTexture[EnemyTexture_Index];
 	}
 }

@@ -38,7 +38,7 @@ public class gameOver : MonoBehaviour {
 	
 	/// <summary>
 	/// The best score is stored only when this run is strictly greater, so a tie keeps the old
-	/// value.
+	/// value. The run also enters the top ten that TopScores shows.
 	/// </summary>
 	void checkScoreUpdate()
 	{
@@ -47,6 +47,25 @@ public class gameOver : MonoBehaviour {
 			PlayerPrefs.SetInt("HighScore", currentScore);	
 			SpeedControl.HighScore = PlayerPrefs.GetInt("HighScore");		
 		}	
+		enterTopTen();
+	}
+	
+	/// <summary>
+	/// Puts this run's score in its place in t1 to t10: a higher score moves those below it down
+	/// one, and the tenth falls off.
+	/// </summary>
+	void enterTopTen()
+	{
+		int score = currentScore;
+		for(int i = 1; i <= 10; i++)
+		{
+			int old = PlayerPrefs.GetInt("t" + i);
+			if(score > old)
+			{
+				PlayerPrefs.SetInt("t" + i, score);
+				score = old;
+			}
+		}
 	}
 	// Update is called once per frame
 	void Update () {
