@@ -80,7 +80,7 @@ public class Host
 				float x, y;
 				if (w.Length == 3 && float.TryParse(w[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && float.TryParse(w[2], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
 					Input.mousePosition = new Vector3(x, y, 0);
-				else if (!Locate(line.Substring(4).Trim()))
+				else if (!Locate(string.Join(" ", w, 1, w.Length - 1)))
 					return true;
 				Input.mouseDown = true;
 				Engine.Frame();

@@ -192,6 +192,18 @@ public class DriveTests
 		Assert.Null(Play.Line(shows[2], "Bullet(Clone)"));
 	}
 
+	// Ammo refills only below the vehicle's cap: vehicle 1 starts at 20, above its cap of 16, and
+	// refills from 15 to 17.
+	[Fact]
+	public void AmmoRefillsOnlyBelowTheCap()
+	{
+		string[] shows = Play.Shows(Play.Run("tap GoCol\nwait 14\ntap shoot\ntap shoot\ntap shoot\nwait 0.1\nshow amoMeter\nwait 9\nshow amoMeter\ntap shoot\ntap shoot\nwait 0.1\nshow amoMeter\nwait 8.1\nshow amoMeter\n"));
+		Assert.Contains("texture=amoImg[1]", shows[0]);
+		Assert.Contains("texture=amoImg[1]", shows[1]);
+		Assert.Contains("texture=amoImg[2]", shows[2]);
+		Assert.Contains("texture=amoImg[1]", shows[3]);
+	}
+
 	// Job 16: pause stops time and opens the pause menu once; resume runs time and the engine
 	// sound again; retry loads GamePlay; main menu loads Menu.
 	[Fact]
