@@ -143,6 +143,10 @@ public class MenuTests
 		Assert.Contains("texture=btnimages[5]", Play.Line(shows[2], "select"));
 		Assert.NotNull(Play.Line(shows[3], "car"));
 		Assert.EndsWith("scene: GamePlay\n", output);
+		Play.Run("", "CarSelectMenu");
+		GUIText loading = GameObject.Find("loading").GetComponent<GUIText>();
+		Play.Last.Command("tap guiText_ButtonGo");
+		Assert.Equal("Loading...", loading.text);
 		Assert.EndsWith("scene: MainMenu\n", Play.Run("tap Back\n", "CarSelectMenu"));
 	}
 

@@ -11,6 +11,9 @@ using Xunit;
 /// </summary>
 public static class Play
 {
+	// The host of the last run, to go on with it.
+	public static Host Last;
+
 	// Starts at Preload; a later scene is loaded after it, as when the game gets there.
 	public static string Run(string commands, string scene = "Preload", string prefs = "", int seed = 1)
 	{
@@ -19,7 +22,7 @@ public static class Play
 		PlayerPrefs.path = path;
 		UnityEngine.Random.seed = seed;
 		StringWriter output = new StringWriter();
-		Host host = new Host(output);
+		Host host = Last = new Host(output);
 		host.Start("Preload");
 		if (scene != "Preload")
 			host.Start(scene);

@@ -165,10 +165,9 @@ namespace UnityEngine
 
 		internal static void Add(GameObject go) { go.inScene = true; scene.Add(go); }
 
-		public static T Prefab<T>(T root) where T : Object
+		public static GameObject Prefab(GameObject root)
 		{
-			GameObject go = root as GameObject ?? ((Component)(Object)root).gameObject;
-			foreach (GameObject g in Hierarchy(go))
+			foreach (GameObject g in Hierarchy(root))
 			{
 				g.inScene = false;
 				scene.Remove(g);
