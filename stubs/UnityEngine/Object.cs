@@ -149,7 +149,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 localPosition { get { return local; } set { local = value; } }
-		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
 		public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRot = Quaternion.Euler(value); } }
 
 		public Vector3 position
