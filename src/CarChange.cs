@@ -24,6 +24,7 @@ public class CarChange : MonoBehaviour
 		// The car is shown first. isInstBike is set so the first tap on the select button swaps to
 		// the bike.
 		SpeedControl.isCar = true;
+		MenuHandler.vehiclCount = 1;
 		if (this.isInstCar)
 		{
 			this.isInstBike = true;
@@ -98,6 +99,7 @@ public class CarChange : MonoBehaviour
 				if (this.isInstBike)
 				{
 					SpeedControl.isCar = false;
+					MenuHandler.vehiclCount = 2;
 					this.instBike.SetActiveRecursively(true);
 					this.instCar.SetActiveRecursively(false);
 					this.isInstCar = false;
@@ -108,6 +110,7 @@ public class CarChange : MonoBehaviour
 				else if (!this.isInstCar)
 				{
 					SpeedControl.isCar = true;
+					MenuHandler.vehiclCount = 1;
 					this.instBike.SetActiveRecursively(false);
 					this.instCar.SetActiveRecursively(true);
 					this.isInstBike = true;

@@ -48,7 +48,7 @@ public class MenuHandler : SpeedControl {
 	
 	float senVal;
 	
-	public static int vehiclCount;
+	public static int vehiclCount = 1;
 	
 	public static int vehicleColor;
 	public Texture[] VehicleTexture;
@@ -408,7 +408,7 @@ public class MenuHandler : SpeedControl {
 								break;
 							
 								case 3:
-								vehicleColor =2;
+								vehicleColor =0;
 								Vehicle.renderer.material.mainTexture = VehicleTexture[2];
 								Color1.renderer.material.mainTexture=ColorTexture[6];
 								Color2.renderer.material.mainTexture=ColorTexture[7];

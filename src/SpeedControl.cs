@@ -118,10 +118,13 @@ public class SpeedControl : MonoBehaviour {
 	
 	void Awake()
 	{
-		// Missing keys read as 0, so on a first run tempSpeed is 0 and every boost setting of
-		// CarControl.speed gives 0.
+		// A missing key reads as 0, so with nothing saved the Menu's default sensitivity of 70 is used.
 		HighScore=PlayerPrefs.GetInt("HighScore");		
 		tempSpeed=PlayerPrefs.GetFloat("speed");
+		if(tempSpeed <1)
+		{
+			tempSpeed = 70;
+		}
 	}
 	
 	void Start () 

@@ -13,8 +13,9 @@ public class Weapon_Fire : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The shoot button is hidden on the bike, so its hit test fails there.
-		if(isStart && SpeedControl.ammo > 0 && Input.GetMouseButtonDown(0) && shootTexture.HitTest(Input.mousePosition))
+		// The shoot button is hidden on the bike, so its hit test fails there. Nothing fires while
+		// the pause menu is open.
+		if(isStart && GamePlayMenu.enableMenu && SpeedControl.ammo > 0 && Input.GetMouseButtonDown(0) && shootTexture.HitTest(Input.mousePosition))
 		{
 			// Spawned just ahead of the vehicle, so it does not start inside it.
 			GameObject shot = Instantiate(projectile, transform.position + transform.TransformDirection(Vector3.forward) * 3, transform.rotation) as GameObject;

@@ -33,13 +33,15 @@ public class _SwpCtrl : MonoBehaviour
             inputX += touchDeltaPosition.x * swipeSpeed;
             inputY += touchDeltaPosition.y * swipeSpeed;
             
-            	// Up-right swipes set isBike and down-left swipes set isCar; other directions
-            	// leave both flags unchanged.
+            	// Up-right swipes pick the bike (vehicle 2) and down-left swipes the car (vehicle
+            	// 1); other directions leave the choice unchanged.
             	if(touchDeltaPosition.x >0 && touchDeltaPosition.y >0){
             		Main_handler.isBike = true;
+            		MenuHandler.vehiclCount = 2;
             	}
             		if(touchDeltaPosition.x <0 && touchDeltaPosition.y <0){
             		Main_handler.isCar = true;
+            		MenuHandler.vehiclCount = 1;
             	}
                   }
         }

@@ -177,9 +177,10 @@ public class DriveTests
 		Assert.Contains(shows[21..], show => show.Contains("Car_Debris(Clone)"));
 	}
 
-	// Ammo stops at 0: taps past it fire nothing. The bike has no shoot button and no ammo.
+	// Ammo stops at 0: taps past it fire nothing. The bike has no shoot button and no ammo. Taps
+	// while paused fire nothing.
 	[Fact]
-	public void NoAmmoAndTheBikeFireNothing()
+	public void NoAmmoTheBikeAndPauseFireNothing()
 	{
 		string taps = string.Concat(System.Linq.Enumerable.Repeat("tap shoot\nwait 0.1\n", 14));
 		string[] shows = Play.Shows(Play.Run("tap NextCol\ntap NextCol\ntap GoCol\nwait 14\n" + taps + "show amoMeter\nwait 2\ntap shoot\nshow Rocket\n"));
@@ -190,6 +191,9 @@ public class DriveTests
 		Assert.Null(Play.Line(shows[0], "shoot"));
 		Assert.Contains("texture=amoImg[10]", shows[1]);
 		Assert.Null(Play.Line(shows[2], "Bullet(Clone)"));
+		shows = Play.Shows(Play.Run("tap NextCol\ntap NextCol\ntap GoCol\nwait 14\ntap pause\ntap shoot\ntap shoot\ntap resume\nwait 0.1\nshow Rocket\n"));
+		Assert.Equal(12, SpeedControl.ammo);
+		Assert.Null(Play.Line(shows[0], "Rocket(Clone)"));
 	}
 
 	// Ammo refills only below the vehicle's cap: vehicle 1 starts at 20, above its cap of 16, and

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -46,6 +47,10 @@ public class MenuTests
 		Assert.Contains("scene: GamePlay", output);
 		Assert.Contains("_V3_Car3 [Player] (0.0, 0.0, 260.0) renderer=Paint[3]", shows[2]);
 		Assert.Null(Play.Line(shows[2], "_V1_Car1"));
+		// With no colour tapped, vehicle 3 goes in the colour it was shown in.
+		shows = Play.Shows(Play.Run("tap NextCol\ntap NextCol\nshow Vehicle\ntap GoCol\nwait 0.1\nshow _V\n"));
+		Assert.Contains("renderer=VehicleTexture[2]", shows[0]);
+		Assert.Contains("renderer=Paint[0]", Play.Line(shows[1], "_V3_Car3"));
 	}
 
 	// The vehicle steps stop at 1 and 4; colours show for vehicle 3 (four) and 4 (two) only.
@@ -87,12 +92,12 @@ public class MenuTests
 		Assert.Contains("renderer=SoundSeg[0]", Play.Line(shows[1], "SoundMeter"));
 	}
 
-	// Job 6: arcade, the level doors in turn, the sound toggle, glows, options and back, a swipe,
-	// and go to GamePlay.
+	// Job 6: arcade, the level doors in turn, the sound toggle, glows, options and back, and go to
+	// GamePlay with the vehicle a swipe picked, or the car.
 	[Fact]
 	public void LevelSelectOpensDoorsAndStartsTheGame()
 	{
-		string output = Play.Run("tap arcade\nwait 0.1\nshow Anim\ntap NextLevel\nwait 0.1\nshow Door\ntap sound\nshow Main\ntap C3\nshow C3\ntap option\ntap back\nshow Main\nswipe 5 5\nwait 0.1\ntap go\nwait 0.2\n", "LevelSelect");
+		string output = Play.Run("tap arcade\nwait 0.1\nshow Anim\ntap NextLevel\nwait 0.1\nshow Door\ntap sound\nshow Main\ntap C3\nshow C3\ntap option\ntap back\nshow Main\nswipe 5 5\nwait 0.1\nswipe 0 0\ntap go\nwait 0.3\nshow _V\n", "LevelSelect");
 		string[] shows = Play.Shows(output);
 		Assert.Contains("animation=Anim@Arcade", shows[0]);
 		Assert.Contains("animation=_CarAnim_Close", Play.Line(shows[1], "Door1"));
@@ -101,7 +106,23 @@ public class MenuTests
 		Assert.Contains("renderer=_texture[1]", shows[3]);
 		Assert.Contains("animation=_CamOption_Close", shows[4]);
 		Assert.True(Main_handler.isBike);
-		Assert.EndsWith("scene: GamePlay\n", output);
+		Assert.Contains("scene: GamePlay\n", output);
+		Assert.Single(shows[5].Split('\n'), line => line.Contains("[Player]"));
+		Assert.NotNull(Play.Line(shows[5], "_V2_Car2"));
+		shows = Play.Shows(Play.Run("swipe -5 -5\nwait 0.1\nswipe 0 0\ntap go\nwait 0.3\nshow _V\n", "LevelSelect"));
+		Assert.Single(shows[0].Split('\n'), line => line.Contains("[Player]"));
+		Assert.NotNull(Play.Line(shows[0], "_V1_Car1"));
+		// A new process that no menu has run: one car.
+		ProcessStartInfo start = new ProcessStartInfo("dotnet", "example.dll LevelSelect") { WorkingDirectory = System.AppContext.BaseDirectory, RedirectStandardInput = true, RedirectStandardOutput = true };
+		start.Environment["RACER_PREFS"] = Path.GetTempFileName();
+		using (Process example = Process.Start(start))
+		{
+			example.StandardInput.Write("tap go\nwait 0.3\nshow _V\n");
+			example.StandardInput.Close();
+			string show = Play.Shows(example.StandardOutput.ReadToEnd())[0];
+			Assert.Single(show.Split('\n'), line => line.Contains("[Player]"));
+			Assert.NotNull(Play.Line(show, "_V1_Car1"));
+		}
 	}
 
 	// The level doors stay within levels 1 to 4: a fifth Next and a Prev past 1 open nothing.
@@ -130,11 +151,12 @@ public class MenuTests
 	}
 
 	// Job 8: the select button swaps car and bike, next and prev step the colour the car shows,
-	// go loads GamePlay and back MainMenu.
+	// go loads GamePlay with the vehicle shown, which steers with no saved settings, and back
+	// loads MainMenu.
 	[Fact]
 	public void CarSelectSwapsVehicleAndColour()
 	{
-		string output = Play.Run("tap prev\ntap prev\nshow car\ntap next\nshow car\ntap select\nwait 0.1\nshow\ntap select\nshow car\ntap guiText_ButtonGo\n", "CarSelectMenu");
+		string output = Play.Run("tap prev\ntap prev\nshow car\ntap next\nshow car\ntap select\nwait 0.1\nshow\ntap select\nshow car\ntap guiText_ButtonGo\nwait 7\ntilt 0 0.1 0\nwait 1\nshow _V\n", "CarSelectMenu");
 		string[] shows = Play.Shows(output);
 		Assert.Contains("renderer=CarTexture[2]", shows[0]);
 		Assert.Contains("renderer=CarTexture[1]", shows[1]);
@@ -142,7 +164,12 @@ public class MenuTests
 		Assert.Contains("renderer=CarTexture[0],BikeTexture[0]", Play.Line(shows[2], "bike"));
 		Assert.Contains("texture=btnimages[5]", Play.Line(shows[2], "select"));
 		Assert.NotNull(Play.Line(shows[3], "car"));
-		Assert.EndsWith("scene: GamePlay\n", output);
+		Assert.Contains("scene: GamePlay\n", output);
+		Assert.Single(shows[4].Split('\n'), line => line.Contains("[Player]"));
+		Assert.StartsWith("_V1_Car1 [Player] (-7.0, ", Play.Line(shows[4], "_V1_Car1"));
+		shows = Play.Shows(Play.Run("tap select\ntap guiText_ButtonGo\nwait 0.1\nshow _V\n", "CarSelectMenu"));
+		Assert.Single(shows[0].Split('\n'), line => line.Contains("[Player]"));
+		Assert.NotNull(Play.Line(shows[0], "_V2_Car2"));
 		Play.Run("", "CarSelectMenu");
 		GUIText loading = GameObject.Find("loading").GetComponent<GUIText>();
 		Play.Last.Command("tap guiText_ButtonGo");
