@@ -118,7 +118,8 @@ public class SpeedControl : MonoBehaviour {
 	
 	void Awake()
 	{
-		// A missing key reads as 0, so with nothing saved the Menu's default sensitivity of 70 is used.
+		// A missing key reads as 0, so with nothing saved the Menu's default sensitivity of 70 is
+		// used.
 		HighScore=PlayerPrefs.GetInt("HighScore");		
 		tempSpeed=PlayerPrefs.GetFloat("speed");
 		if(tempSpeed <1)
