@@ -135,7 +135,7 @@ public class AIControl : MonoBehaviour {
 			ReverseTurnRight();
 		}
 		
-		if (Player && aitrue && !checkAI && !isTraffic) 
+		if (Player && aitrue && !checkAI && !isTraffic && !isCollision) 
 		{
 			Vector3 moveDir=Player.transform.position - transform.position; 
 	        Vector3 move= moveDir.normalized * speed; 

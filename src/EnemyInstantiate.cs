@@ -65,6 +65,11 @@ public class EnemyInstantiate : MonoBehaviour {
 				Instantiate(TraficPopup);
 			}
 
+			if(SpeedControl.Score>2000 && SpeedControl.Score<2005){
+				isZigzag = false;
+				Instantiate(TraficPopup);
+			}
+
 			if(SpeedControl.Score>3000 && SpeedControl.Score<3005){
 				isZigzag = false;
 				Instantiate(TraficPopup);

@@ -92,8 +92,8 @@ public class MenuHandler : SpeedControl {
 		volumeVal = 0.25f;
 			vehiclCount=1;
 		vehicleColor = 11;
-		// This is reset to 70 on every start, whatever was saved before.
-		senVal=70;
+		// Steps go on from the saved sensitivity, 70 on a first run.
+		senVal=PlayerPrefs.GetFloat("speed");
 		// The back button is a quarter of the screen wide and a seventh of it high, from the
 		// bottom left corner.
 		Back.pixelInset = new Rect(0,0,width/4,height/7);
@@ -236,16 +236,15 @@ public class MenuHandler : SpeedControl {
 						
 						TapSensitivityMinus.GetComponent<GlowTap>().isTap=true;
 						
-						// SenIndx stays between 1 and 4, and each step scales senVal by a quarter.
+						// SenIndx stays between 1 and 4; a step up adds a quarter to senVal and a step
+						// down takes a fifth, so the two undo each other.
 						if(SensitivityMeter.SenIndx >1)
 						{
 							
 						audio.PlayOneShot(TapSound);
 						SensitivityMtr.GetComponent<SensitivityMeter>().isTapSen=true;
 							SensitivityMeter.SenIndx--;
-							// Minus then plus does not come back to the start: 70 becomes 52.5 and
-							// then 65.625.
-							senVal-=(senVal/4);
+							senVal-=(senVal/5);
 							PlayerPrefs.SetFloat("speed",senVal);
 							
 							

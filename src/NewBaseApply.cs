@@ -141,11 +141,11 @@ public class NewBaseApply : MonoBehaviour {
 	public void SetLightMaps(string pathString) 
 	{	
 		LightmapData[] lightmaps = LightmapSettings.lightmaps;	
-		LightmapData temp = new LightmapData();									
+		LightmapData temp;									
 			
 		for (int i = 0; i <  lightmaps.Length; i++) {
 			
-			
+			temp = new LightmapData();
 			temp.lightmapFar=Resources.Load(pathString+"/LightmapFar-" + i, typeof(Texture2D)) as Texture2D;
 			
 			

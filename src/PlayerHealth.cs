@@ -44,15 +44,20 @@ public class PlayerHealth : MonoBehaviour {
 		Vector3 right=transform.TransformDirection(Vector3.right);
 		Vector3 right2=transform.TransformDirection(Vector3.forward);
 		
-		// A wall within 3 units plays the warning, and within 2 units it scrapes. Each full second
-		// of scraping costs one health. The fourth such second (collideSide above 3) destroys the
-		// vehicle.
+		// A wall within 3 units plays the warning, at most once a second, and within 2 units it
+		// scrapes. Each full second of scraping costs one health. The fourth such second
+		// (collideSide above 3) destroys the vehicle.
+		playtime+=Time.deltaTime;
 		if(Physics.Raycast(transform.position,right,out hit,3))
 		{
 			Debug.DrawLine(transform.position,hit.point);
 			if(hit.collider.gameObject.tag=="Wall")
 			{
-				audio.PlayOneShot(WarnningSound);
+				if(playtime>1)
+				{
+					audio.PlayOneShot(WarnningSound);
+					playtime=0;
+				}
 				if(hit.distance<2)
 				{
 					FrictionSparkRight.emit=true;
@@ -101,7 +106,11 @@ public class PlayerHealth : MonoBehaviour {
 						
 			if(hit.collider.gameObject.tag=="Wall")
 			{
-				audio.PlayOneShot(WarnningSound);
+				if(playtime>1)
+				{
+					audio.PlayOneShot(WarnningSound);
+					playtime=0;
+				}
 				if(hit.distance<2)
 				{
 					FrictionSparkLeft.emit=true;

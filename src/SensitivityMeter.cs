@@ -13,8 +13,12 @@ public class SensitivityMeter : MonoBehaviour {
 	public bool isTapSen;
 	// Use this for initialization
 	void Start () {
-		// Index 2 is the middle segment; MenuHandler limits the index to 1 to 4 after this.
+		// Index 2 is the middle segment, for the default speed of 70. Each segment up is a quarter
+		// more, so the saved speed picks its segment; MenuHandler limits the index to 1 to 4 after
+		// this.
 		SenIndx = 2;
+		if(PlayerPrefs.GetFloat("speed") >= 1)
+			SenIndx = 2 + (int)Mathf.Round(Mathf.Log(PlayerPrefs.GetFloat("speed") / 70, 1.25f));
 		
 		renderer.sharedMaterial.mainTexture=SenSeg[SenIndx];
 	

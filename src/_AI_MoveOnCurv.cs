@@ -39,7 +39,7 @@ public class _AI_MoveOnCurv : MonoBehaviour
 			// The car moves a fixed 0.2 units per frame toward x, so its speed depends on frame
 			// rate.
 			Vector3 direction = targetDir.normalized * 0.2f;
-			transform.Translate (direction);
+			transform.position += direction;
 		}
 		
 		// The ray is cast 200 units out of the car's back.

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Hides this object while isOpen is true and shows it again otherwise, checking every frame.
+/// Hides this object's children while isOpen is true and shows them again otherwise, checking
+/// every frame; the object itself stays active, so it goes on checking.
 /// </summary>
 public class _HideMenu : MonoBehaviour {
 	 public static bool isOpen = false;
@@ -13,9 +14,9 @@ public class _HideMenu : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(isOpen){
-			gameObject.SetActiveRecursively(false);
+			foreach(Transform child in transform) child.gameObject.SetActiveRecursively(false);
 		}else{
-			gameObject.SetActiveRecursively(true);
+			foreach(Transform child in transform) child.gameObject.SetActiveRecursively(true);
 		}
 		
 	}

@@ -143,6 +143,14 @@ public class DriveTests
 		Assert.Contains("scene: GamePlay\n", output.Substring(output.IndexOf("> tap replay")));
 		Assert.Contains("timeScale 1", shows[6]);
 		Assert.EndsWith("scene: Menu\n", Play.Run("tap GoCol\nwait 7.5\ntilt 0 -1 0\nwait 0.14\ntilt 0 0 0\nwait 5\ntap mainMenu\n"));
+		// The warning plays again a second later, not every frame.
+		Play.Run("tap GoCol\nwait 7.5\ntilt 0 -1 0\nwait 0.14\ntilt 0 0 0\nwait 0.5\n");
+		AudioSource sound = GameObject.Find("_V1_Car1").GetComponent<AudioSource>();
+		sound.lastOneShot = null;
+		Play.Last.Command("wait 0.2");
+		Assert.Null(sound.lastOneShot);
+		Play.Last.Command("wait 1");
+		Assert.Equal("WarnningSound", sound.lastOneShot.name);
 	}
 
 	// Each enemy hit costs a health; vehicles 1 to 4 survive 1, 3, 2 and 3 hits, so each run in

@@ -78,7 +78,7 @@ public class MenuTests
 		Assert.Equal(109.375f, PlayerPrefs.GetFloat("speed"));
 		shows = Play.Shows(Play.Run("tap SensMinusCol\ntap SensMinusCol\nshow SensitivityMeter\n"));
 		Assert.Contains("renderer=SenSeg[1]", shows[0]);
-		Assert.Equal(52.5f, PlayerPrefs.GetFloat("speed"));
+		Assert.Equal(56f, PlayerPrefs.GetFloat("speed"));
 	}
 
 	// Job 5: plus and minus move the sound meter and the volume by 0.25 within 0..1.

@@ -129,7 +129,7 @@ namespace UnityEngine
 		public static void print(object message) { Debug.Log(message); }
 	}
 
-	public sealed class Transform : Component
+	public sealed class Transform : Component, IEnumerable
 	{
 		Vector3 local;
 		Quaternion localRot = Quaternion.identity;
@@ -147,6 +147,9 @@ namespace UnityEngine
 				value?.children.Add(this);
 			}
 		}
+
+		// Its children, as foreach goes through them.
+		public IEnumerator GetEnumerator() { return children.GetEnumerator(); }
 
 		public Vector3 localPosition { get { return local; } set { local = value; } }
 		public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRot = Quaternion.Euler(value); } }
