@@ -24,7 +24,7 @@ public class DriveTests
 		return int.Parse(Play.Line(show, "Score").Split('"')[1]);
 	}
 
-	// Job 12: the countdown, the road scrolling with new segments, the score after 7 s, tilt
+	// The countdown, the road scrolling with new segments, the score after 7 s, tilt
 	// steering, and the camera on the vehicle.
 	[Fact]
 	public void DriveCountsDownScrollsScoresAndSteers()
@@ -91,7 +91,7 @@ public class DriveTests
 		Assert.Equal(30, RoadStep(shows[4], shows[5]), 1);
 	}
 
-	// Job 13: traffic spawns after its waits, an AI car swerves toward the player with its
+	// Traffic spawns after its waits, an AI car swerves toward the player with its
 	// indicator blinking, and an overtake scores 5 with its popup.
 	[Fact]
 	public void TrafficSpawnsSwervesAndScoresOvertakes()
@@ -122,7 +122,7 @@ public class DriveTests
 		Assert.Contains("Oncoming", shows[23]);
 	}
 
-	// Job 14: a wall within 2 units scrapes with sparks and the warning, costs a health a second
+	// A wall within 2 units scrapes with sparks and the warning, costs a health a second
 	// with the lost popup, and the fourth second ends the run: 0.8 s later the game over popup
 	// shows the score and the best, time stops, the best is saved; replay and main menu.
 	[Fact]
@@ -167,7 +167,7 @@ public class DriveTests
 		Assert.Equal(0, SpeedControl.Health);
 	}
 
-	// Job 15: the shoot button shows with the ammo meter; it fires only once the ground has gone;
+	// The shoot button shows with the ammo meter; it fires only once the ground has gone;
 	// two rockets wreck the road block ahead, a rocket wrecks a car, and ammo refills by 2 after
 	// 8 s below the cap.
 	[Fact]
@@ -216,7 +216,7 @@ public class DriveTests
 		Assert.Contains("texture=amoImg[1]", shows[3]);
 	}
 
-	// Job 16: pause stops time and opens the pause menu once; resume runs time and the engine
+	// Pause stops time and opens the pause menu once; resume runs time and the engine
 	// sound again; retry loads GamePlay; main menu loads Menu.
 	[Fact]
 	public void PauseStopsTimeUntilResume()
@@ -233,7 +233,7 @@ public class DriveTests
 		Assert.EndsWith("scene: Menu\n", Play.Run("tap GoCol\nwait 1\ntap pause\ntap menu\n"));
 	}
 
-	// Job 17: a coin that reaches the player adds one to the HUD's count.
+	// A coin that reaches the player adds one to the HUD's count.
 	[Fact]
 	public void CoinsReachingThePlayerCount()
 	{
@@ -242,7 +242,7 @@ public class DriveTests
 		Assert.Contains("text=\"Coins :" + (before + 3) + "\"", shows[1]);
 	}
 
-	// Job 18: the night maps are in place at the start; keys d and n swap in day and night.
+	// The night maps are in place at the start; keys d and n swap in day and night.
 	[Fact]
 	public void LightmapKeysSwapDayAndNight()
 	{

@@ -5,7 +5,7 @@ using Xunit;
 
 public class MenuTests
 {
-	// Job 1: preLoad turns music on and analog off and opens Menu; the splash fades and goes.
+	// preLoad turns music on and analog off and opens Menu; the splash fades and goes.
 	[Fact]
 	public void PreloadOpensMenuAndTheSplashGoes()
 	{
@@ -17,7 +17,7 @@ public class MenuTests
 		Assert.Null(Play.Line(shows[2], "Splash"));
 	}
 
-	// Job 2: each panel button plays its camera animation with the glow and the tap sound, Back
+	// Each panel button plays its camera animation with the glow and the tap sound, Back
 	// goes back, and the sub-menu panels open after their delays.
 	[Fact]
 	public void MenuPanelsPlayTheirAnimations()
@@ -35,7 +35,7 @@ public class MenuTests
 		Assert.Contains("animation=_r2 playing=brack", shows[7]);
 	}
 
-	// Job 3: Next and Previous step vehicles 1 to 4, colours for 3 and 4, and Go opens GamePlay
+	// Next and Previous step vehicles 1 to 4, colours for 3 and 4, and Go opens GamePlay
 	// with that vehicle in that colour.
 	[Fact]
 	public void MenuVehicleAndColourReachGamePlay()
@@ -68,7 +68,7 @@ public class MenuTests
 		Assert.Equal(5, MenuHandler.vehicleColor);
 	}
 
-	// Job 4: plus and minus move the meter and the saved "speed", within the meter's ends.
+	// Plus and minus move the meter and the saved "speed", within the meter's ends.
 	[Fact]
 	public void SensitivityMovesTheMeterAndTheSavedSpeed()
 	{
@@ -81,7 +81,7 @@ public class MenuTests
 		Assert.Equal(56f, PlayerPrefs.GetFloat("speed"));
 	}
 
-	// Job 5: plus and minus move the sound meter and the volume by 0.25 within 0..1.
+	// Plus and minus move the sound meter and the volume by 0.25 within 0..1.
 	[Fact]
 	public void VolumeMovesTheMeterWithinItsEnds()
 	{
@@ -92,7 +92,7 @@ public class MenuTests
 		Assert.Contains("renderer=SoundSeg[0]", Play.Line(shows[1], "SoundMeter"));
 	}
 
-	// Job 6: arcade, the level doors in turn, the sound toggle, glows, options and back, and go to
+	// Arcade, the level doors in turn, the sound toggle, glows, options and back, and go to
 	// GamePlay with the vehicle a swipe picked, or the car.
 	[Fact]
 	public void LevelSelectOpensDoorsAndStartsTheGame()
@@ -136,7 +136,7 @@ public class MenuTests
 		Assert.Equal(1, Camera.main.GetComponent<Main_handler>().CurrentLevel);
 	}
 
-	// Job 7: Play, Options and Scores open their scenes with the pressed textures; the music
+	// Play, Options and Scores open their scenes with the pressed textures; the music
 	// follows the setting that Options changes.
 	[Fact]
 	public void MainMenuOpensItsScenesAndFollowsTheMusicSetting()
@@ -150,7 +150,7 @@ public class MenuTests
 		Assert.EndsWith("scene: CarSelectMenu\n", output);
 	}
 
-	// Job 8: the select button swaps car and bike, next and prev step the colour the car shows,
+	// The select button swaps car and bike, next and prev step the colour the car shows,
 	// go loads GamePlay with the vehicle shown, which steers with no saved settings, and back
 	// loads MainMenu.
 	[Fact]
@@ -186,7 +186,7 @@ public class MenuTests
 		Assert.Contains("renderer=CarTexture[3]", shows[1]);
 	}
 
-	// Job 9: the sound button turns the music off and on with its texture; Credits and back.
+	// The sound button turns the music off and on with its texture; Credits and back.
 	[Fact]
 	public void OptionsToggleMusicAndLeave()
 	{
@@ -200,7 +200,7 @@ public class MenuTests
 		Assert.EndsWith("scene: MainMenu\n", Play.Run("tap back\n", "Options"));
 	}
 
-	// Job 10: the pages turn every 3 s, then Options; Back leaves for MainMenu.
+	// The pages turn every 3 s, then Options; Back leaves for MainMenu.
 	[Fact]
 	public void CreditsTurnPagesThenLeave()
 	{
@@ -213,7 +213,7 @@ public class MenuTests
 		Assert.EndsWith("scene: MainMenu\n", Play.Run("tap Back\n", "Credits"));
 	}
 
-	// Job 11: the saved top ten, blank where none; Back.
+	// The saved top ten, blank where none; Back.
 	[Fact]
 	public void HighScoresShowTheSavedTopTen()
 	{
