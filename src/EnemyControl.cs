@@ -42,17 +42,17 @@ public class EnemyControl : MonoBehaviour
 			{
 				SpeedControl.OTScore = 20;
 				// The popup position is a viewport point in the 0..1 range, not a world position.
-				GameObject original = UnityEngine.Object.Instantiate(this.Score20, Camera.main.WorldToViewportPoint(base.transform.position), Quaternion.identity) as GameObject;
+				UnityEngine.Object.Instantiate(this.Score20, Camera.main.WorldToViewportPoint(base.transform.position), Quaternion.identity);
 			}
 			else if (SpeedControl.GearInSpeed)
 			{
 				SpeedControl.OTScore = 10;
-				GameObject original2 = UnityEngine.Object.Instantiate(this.Score10, Camera.main.WorldToViewportPoint(base.transform.position), Quaternion.identity) as GameObject;
+				UnityEngine.Object.Instantiate(this.Score10, Camera.main.WorldToViewportPoint(base.transform.position), Quaternion.identity);
 			}
 			else
 			{
 				SpeedControl.OTScore = 5;
-				GameObject original3 = UnityEngine.Object.Instantiate(this.Score5, Camera.main.WorldToViewportPoint(base.transform.position), Quaternion.identity) as GameObject;
+				UnityEngine.Object.Instantiate(this.Score5, Camera.main.WorldToViewportPoint(base.transform.position), Quaternion.identity);
 			}
 		}
 	}

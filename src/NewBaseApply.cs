@@ -129,7 +129,7 @@ public class NewBaseApply : MonoBehaviour {
 		if(NewBase)
 		{
 			NewBasePoint=GameObject.Find("NewPoint"); 
-			GameObject obj=Instantiate(Road,NewBasePoint.transform.position,NewBasePoint.transform.rotation) as GameObject;
+			Instantiate(Road,NewBasePoint.transform.position,NewBasePoint.transform.rotation);
 			NewBase=false;
 		}
 	}

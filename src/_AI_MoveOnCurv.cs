@@ -95,10 +95,10 @@ public class _AI_MoveOnCurv : MonoBehaviour
 			// OTScore is assigned, not added: 10 in gear speed, otherwise 5.
 			if (SpeedControl.GearInSpeed) {
 				SpeedControl.OTScore = 10;
-				GameObject a = Instantiate (OTScorePopup10, transform.position, transform.rotation)as GameObject;
+				Instantiate (OTScorePopup10, transform.position, transform.rotation);
 			} else {
 				SpeedControl.OTScore = 5;
-				GameObject a = Instantiate (OTScorePopup5, transform.position, transform.rotation)as GameObject;
+				Instantiate (OTScorePopup5, transform.position, transform.rotation);
 			}
 		}
 	}

@@ -115,19 +115,19 @@ public class _AutoInstantiate : MonoBehaviour
 				int rando = Random.Range (0, 5);
 				switch (rando) {
 				case 1:
-					GameObject a = Instantiate (OnCommingCar_1, onComming_P.transform.position, onComming_P.transform.rotation)as GameObject;
+					Instantiate (OnCommingCar_1, onComming_P.transform.position, onComming_P.transform.rotation);
 					break;
 				case 2: 
-					GameObject b = Instantiate (OnCommingCar_2, onComming_P.transform.position, onComming_P.transform.rotation)as GameObject;
+					Instantiate (OnCommingCar_2, onComming_P.transform.position, onComming_P.transform.rotation);
 					break;
 				case 3: 
-					GameObject c = Instantiate (OnCommingCar_3, onComming_P.transform.position, onComming_P.transform.rotation)as GameObject;
+					Instantiate (OnCommingCar_3, onComming_P.transform.position, onComming_P.transform.rotation);
 					break;
 				case 4: 
-					GameObject d = Instantiate (OnCommingCar_4, onComming_P.transform.position, onComming_P.transform.rotation)as GameObject;
+					Instantiate (OnCommingCar_4, onComming_P.transform.position, onComming_P.transform.rotation);
 					break;
 				default: 
-					GameObject def = Instantiate (OnCommingCar_1, onComming_P.transform.position, onComming_P.transform.rotation)as GameObject;
+					Instantiate (OnCommingCar_1, onComming_P.transform.position, onComming_P.transform.rotation);
 					break;
 				}
 				OnComeTime = 0;
@@ -153,88 +153,88 @@ public class _AutoInstantiate : MonoBehaviour
 			int rand = Random.Range (0, 19);
 			switch (rand) {
 			case 1:
-				GameObject a = Instantiate (enemyCar1, enemy_P1.transform.position, enemy_P1.transform.rotation)as GameObject;
+				Instantiate (enemyCar1, enemy_P1.transform.position, enemy_P1.transform.rotation);
 				break;
 			case 2: 
-				GameObject b = Instantiate (enemyCar2, enemy_P2.transform.position, enemy_P2.transform.rotation)as GameObject;
+				Instantiate (enemyCar2, enemy_P2.transform.position, enemy_P2.transform.rotation);
 				break;
 			case 3:
 				if (isOnComming) {
-					GameObject c = Instantiate (enemyCar3, enemy_P2.transform.position, enemy_P2.transform.rotation)as GameObject;
+					Instantiate (enemyCar3, enemy_P2.transform.position, enemy_P2.transform.rotation);
 
 				} else {
-					GameObject c = Instantiate (enemyCar4, enemy_P3.transform.position, enemy_P3.transform.rotation)as GameObject;
+					Instantiate (enemyCar4, enemy_P3.transform.position, enemy_P3.transform.rotation);
 				}
           		break;
 			case 4:
-				GameObject d = Instantiate (enemyCar4, enemy_P1.transform.position, enemy_P1.transform.rotation)as GameObject;
+				Instantiate (enemyCar4, enemy_P1.transform.position, enemy_P1.transform.rotation);
 				break;
 			case 5:
-				GameObject e = Instantiate (enemyCar3, enemy_P2.transform.position, enemy_P2.transform.rotation)as GameObject;
+				Instantiate (enemyCar3, enemy_P2.transform.position, enemy_P2.transform.rotation);
 				break;
 			case 6: 
 				if (isOnComming) {
-					GameObject f = Instantiate (enemyCar2, enemy_P1.transform.position, enemy_P1.transform.rotation)as GameObject;
+					Instantiate (enemyCar2, enemy_P1.transform.position, enemy_P1.transform.rotation);
 
 				} else {
-					GameObject f = Instantiate (enemyCar1, enemy_P3.transform.position, enemy_P3.transform.rotation)as GameObject;
+					Instantiate (enemyCar1, enemy_P3.transform.position, enemy_P3.transform.rotation);
 				}
 				break;
 			case 7:
-				GameObject g = Instantiate (enemyCar4, enemy_P1.transform.position, enemy_P1.transform.rotation)as GameObject;
+				Instantiate (enemyCar4, enemy_P1.transform.position, enemy_P1.transform.rotation);
 				break;
 			case 8:
-				GameObject h = Instantiate (enemyCar2, enemy_P2.transform.position, enemy_P2.transform.rotation)as GameObject;
+				Instantiate (enemyCar2, enemy_P2.transform.position, enemy_P2.transform.rotation);
 				break;
 			case 9: 
 				if (isOnComming) {
-					GameObject i = Instantiate (enemyCar1, enemy_P2.transform.position, enemy_P2.transform.rotation)as GameObject;
+					Instantiate (enemyCar1, enemy_P2.transform.position, enemy_P2.transform.rotation);
 				} else {
-					GameObject i = Instantiate (enemyCar3, enemy_P3.transform.position, enemy_P3.transform.rotation)as GameObject;
+					Instantiate (enemyCar3, enemy_P3.transform.position, enemy_P3.transform.rotation);
 				}  
 				break;
 			case 10: 
-				GameObject tt = Instantiate (enemyCar1, enemy_P1.transform.position, enemy_P1.transform.rotation)as GameObject;
+				Instantiate (enemyCar1, enemy_P1.transform.position, enemy_P1.transform.rotation);
 				break;
 			case 11: 
-				GameObject z = Instantiate (enemyCar2, enemy_P2.transform.position, enemy_P2.transform.rotation)as GameObject;
+				Instantiate (enemyCar2, enemy_P2.transform.position, enemy_P2.transform.rotation);
 			
 				break;
 			case 12: 
 				if (isOnComming) {
-					GameObject j = Instantiate (enemyCar3, enemy_P1.transform.position, enemy_P1.transform.rotation)as GameObject;
+					Instantiate (enemyCar3, enemy_P1.transform.position, enemy_P1.transform.rotation);
 				} else {
-					GameObject j = Instantiate (enemyCar4, enemy_P3.transform.position, enemy_P3.transform.rotation)as GameObject;
+					Instantiate (enemyCar4, enemy_P3.transform.position, enemy_P3.transform.rotation);
 				}
 				break;
 			case 13:
-				GameObject k = Instantiate (enemyCar1, enemy_P1.transform.position, enemy_P1.transform.rotation)as GameObject;
+				Instantiate (enemyCar1, enemy_P1.transform.position, enemy_P1.transform.rotation);
 				break;
 			case 14:
-				GameObject l = Instantiate (enemyCar2, enemy_P2.transform.position, enemy_P2.transform.rotation)as GameObject;
+				Instantiate (enemyCar2, enemy_P2.transform.position, enemy_P2.transform.rotation);
 				break;
 			case 15: 
 				if (isOnComming) {
-					GameObject m = Instantiate (enemyCar3, enemy_P2.transform.position, enemy_P2.transform.rotation)as GameObject;
+					Instantiate (enemyCar3, enemy_P2.transform.position, enemy_P2.transform.rotation);
 				} else {
-					GameObject m = Instantiate (enemyCar4, enemy_P3.transform.position, enemy_P3.transform.rotation)as GameObject;
+					Instantiate (enemyCar4, enemy_P3.transform.position, enemy_P3.transform.rotation);
 				}
 				break;
 			case 16:
-				GameObject n = Instantiate (enemyCar4, enemy_P1.transform.position, enemy_P1.transform.rotation)as GameObject;
+				Instantiate (enemyCar4, enemy_P1.transform.position, enemy_P1.transform.rotation);
 				break;
 			case 17:
-				GameObject o = Instantiate (enemyCar3, enemy_P2.transform.position, enemy_P2.transform.rotation)as GameObject;
+				Instantiate (enemyCar3, enemy_P2.transform.position, enemy_P2.transform.rotation);
 				break;
 			case 18: 
 				if (isOnComming) {
-					GameObject p = Instantiate (enemyCar2, enemy_P1.transform.position, enemy_P1.transform.rotation)as GameObject;
+					Instantiate (enemyCar2, enemy_P1.transform.position, enemy_P1.transform.rotation);
 				} else {
-					GameObject p = Instantiate (enemyCar1, enemy_P3.transform.position, enemy_P3.transform.rotation)as GameObject;
+					Instantiate (enemyCar1, enemy_P3.transform.position, enemy_P3.transform.rotation);
 				}
 				break; 
 			default: 
-				GameObject q = Instantiate (enemyCar1, enemy_P2.transform.position, enemy_P2.transform.rotation)as GameObject;
+				Instantiate (enemyCar1, enemy_P2.transform.position, enemy_P2.transform.rotation);
 				break;
 			}
            
