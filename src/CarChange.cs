@@ -33,8 +33,8 @@ public class CarChange : MonoBehaviour
 			this.instBike.SetActiveRecursively(false);
 			SpeedControl.isCar = true;
 		}
-		this.width = (float)Screen.width;
-		this.height = (float)Screen.height;
+		this.width = Screen.width;
+		this.height = Screen.height;
 		// Sizes are fractions of the screen. On 800x480, select is 200x53.3 and next is 80x48.
 		this.selectVehicleBtn.pixelInset = new Rect(0f, 0f, this.width / 4f, this.height / 9f);
 		this.next.pixelInset = new Rect(0f, 0f, this.width / 10f, this.height / 10f);

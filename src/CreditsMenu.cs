@@ -11,8 +11,8 @@ public class CreditsMenu : MonoBehaviour
 	private float height;
 	private void Start()
 	{
-		this.width = (float)Screen.width;
-		this.height = (float)Screen.height;
+		this.width = Screen.width;
+		this.height = Screen.height;
 		this.Back.pixelInset = new Rect(0f, 0f, this.width / 7f, this.height / 10f);
 		// Backgrounds are 1/40 larger than the screen. An 800 px width becomes 820.
 		this.bg.pixelInset = new Rect(0f, 0f, this.width + this.width / 40f, this.height + this.height / 40f);

@@ -75,7 +75,6 @@ public class Main_handler : MonoBehaviour
 		if (Input.GetMouseButtonDown(0)){
 			
 			
-			Vector3 touchposition = Input.mousePosition;
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			// Both raycasts below use the same ray and hit the same collider; the tags are split
 			// across two if-chains.

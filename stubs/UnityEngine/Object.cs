@@ -24,7 +24,7 @@ namespace UnityEngine
 		public override bool Equals(object o) { return ReferenceEquals(this, o); }
 		public override int GetHashCode() { return base.GetHashCode(); }
 
-		internal Object Copy() { Object c = (Object)MemberwiseClone(); return c; }
+		internal Object Copy() { return (Object)MemberwiseClone(); }
 
 		public static void Destroy(Object obj) { Destroy(obj, 0); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj as GameObject, t); }
