@@ -179,10 +179,10 @@ public class AIControl : MonoBehaviour {
 				transform.Translate(Vector3.left * Time.deltaTime*5);
 				carAImoveTime+=Time.deltaTime;
 				
-					Vector3 fwd = transform.TransformDirection (Vector3.left);
+					Vector3 side = transform.TransformDirection (Vector3.left);
 				RaycastHit hit;
 				// A wall or another car within 3 units to the side stops the swerve.
-				if (Physics.Raycast (transform.position, fwd, out hit, 3))
+				if (Physics.Raycast (transform.position, side, out hit, 3))
 				{
 					
 				Debug.DrawLine (transform.position, hit.point);
@@ -224,9 +224,9 @@ public class AIControl : MonoBehaviour {
 				carAImoveTime+=Time.deltaTime;
 				
 				
-					Vector3 fwd = transform.TransformDirection (Vector3.right);
+					Vector3 side = transform.TransformDirection (Vector3.right);
 				RaycastHit hit;
-				if (Physics.Raycast (transform.position, fwd, out hit, 3))
+				if (Physics.Raycast (transform.position, side, out hit, 3))
 				{
 					Debug.DrawLine (transform.position, hit.point);
 				

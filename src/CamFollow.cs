@@ -15,10 +15,10 @@ public class CamFollow : MonoBehaviour
 		// SmoothDampAngle wraps at 360, so turning past 0° does not spin the camera the long way
 		// round.
 		float current = Mathf.SmoothDampAngle(base.transform.eulerAngles.y, this.target.eulerAngles.y, ref this.yVelocity, this.smooth);
-		Vector3 vector = this.target.position;
+		Vector3 position = this.target.position;
 		// The offset turns with yaw only, so the target's pitch and roll never move the camera.
-		vector += Quaternion.Euler(0f, current, 0f) * new Vector3(0f, this.height, -this.distance);
-		base.transform.position = vector;
+		position += Quaternion.Euler(0f, current, 0f) * new Vector3(0f, this.height, -this.distance);
+		base.transform.position = position;
 		base.transform.LookAt(this.target);
 	}
 }

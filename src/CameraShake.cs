@@ -9,14 +9,14 @@ public class CameraShake : MonoBehaviour
 	public static bool IsCameraNeedToShake;
 	private Vector3 CameraOldPos;
 	private float time;
-	private float c;
-	private float c2;
+	private float shakeSpeed;
+	private float shakeRadius;
 	private float cameraShake_time = 0.2f;
 	private void Awake()
 	{
 		this.time = 0f;
-		this.c = 30f;
-		this.c2 = 0.2f;
+		this.shakeSpeed = 30f;
+		this.shakeRadius = 0.2f;
 		CameraShake.IsCameraNeedToShake = false;
 		this.CameraOldPos = Camera.main.transform.position;
 	}
@@ -25,7 +25,7 @@ public class CameraShake : MonoBehaviour
 		if (CameraShake.IsCameraNeedToShake)
 		{
 			// Circles 0.2 units around the saved position at 30 rad/s.
-			Camera.main.transform.position = this.CameraOldPos + new Vector3(this.c2 * Mathf.Cos(this.c * this.time), this.c2 * Mathf.Sin(this.c * this.time), this.c2 * Mathf.Cos(this.c * this.time));
+			Camera.main.transform.position = this.CameraOldPos + new Vector3(this.shakeRadius * Mathf.Cos(this.shakeSpeed * this.time), this.shakeRadius * Mathf.Sin(this.shakeSpeed * this.time), this.shakeRadius * Mathf.Cos(this.shakeSpeed * this.time));
 			// The time check comes before the add, so a shake runs for just over 0.2 s.
 			if (this.time > this.cameraShake_time)
 			{

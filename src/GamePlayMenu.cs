@@ -72,10 +72,10 @@ public class GamePlayMenu : MonoBehaviour {
 		Score.text = ""+ SpeedControl.Score;
 		Coins.text = "Coins :" + SpeedControl.Coins;
 
-		// PlayerState is set from MessageTransfer.gameOver; WaitAndPrint clears it at once, so
-		// only one coroutine starts.
+		// PlayerState is set from MessageTransfer.gameOver; WaitAndShowGameOver clears it at once,
+		// so only one coroutine starts.
 		if(PlayerState){
-			StartCoroutine(WaitAndPrint(0.8f));
+			StartCoroutine(WaitAndShowGameOver(0.8f));
 		}
 
 		if(PlayMusic){
@@ -177,7 +177,7 @@ public class GamePlayMenu : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator WaitAndPrint(float waitTime)
+	IEnumerator WaitAndShowGameOver(float waitTime)
 	{
 		// Cleared before yielding so later frames do not start more coroutines.
 		PlayerState = false;

@@ -86,7 +86,7 @@ public class MainMenu : MonoBehaviour {
 	}
 
 
-	IEnumerator WaitAndPrint(float waitTime)
+	IEnumerator WaitAndLoadGamePlay(float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);
 		Application.LoadLevelAsync("GamePlay");

@@ -42,7 +42,7 @@ public class PlayerHealth : MonoBehaviour {
 		FrictionSparkRight.emit=false; 
 		Vector3 left=transform.TransformDirection(Vector3.left);
 		Vector3 right=transform.TransformDirection(Vector3.right);
-		Vector3 right2=transform.TransformDirection(Vector3.forward);
+		Vector3 forward=transform.TransformDirection(Vector3.forward);
 		
 		// A wall within 3 units plays the warning, at most once a second, and within 2 units it
 		// scrapes. Each full second of scraping costs one health. The fourth such second
@@ -143,7 +143,7 @@ public class PlayerHealth : MonoBehaviour {
 	    
 	    // The forward ray reaches 20 units. Markers are destroyed when hit, so each toggles the
 	    // _AutoInstantiate flags only once.
-	    if(Physics.Raycast(transform.position,right2,out hit, 20))
+	    if(Physics.Raycast(transform.position,forward,out hit, 20))
 		{		
 		if(hit.collider.tag=="centry")
 				{
@@ -287,7 +287,7 @@ public class PlayerHealth : MonoBehaviour {
 		 
 	}
 	
-	IEnumerator WaitAndPrint(float waitTime)
+	IEnumerator WaitAndDestroy(float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);
 		Destroy(gameObject);

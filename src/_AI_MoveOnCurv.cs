@@ -43,10 +43,10 @@ public class _AI_MoveOnCurv : MonoBehaviour
 		}
 		
 		// The ray is cast 200 units out of the car's back.
-		Vector3 forward = transform.TransformDirection (Vector3.back);
+		Vector3 back = transform.TransformDirection (Vector3.back);
         
 		//If the raycast hits a pickup, start moving toward the target
-		if (Physics.Raycast (transform.position, forward, out hit, 200.0f) && hit.collider.tag=="Pickup") {
+		if (Physics.Raycast (transform.position, back, out hit, 200.0f) && hit.collider.tag=="Pickup") {
 			// isMove is never cleared, so once a pickup is seen the car keeps chasing x.
 			isMove = true;          
 		}

@@ -7,7 +7,7 @@ using System.Collections;
 /// </summary>
 public class _CamFollowSupporter : MonoBehaviour {
 
-float yVelocity;
+float xVelocity;
 Transform target;
 public float smoothTime = 0.3f;
 public Transform V1;
@@ -53,7 +53,7 @@ bool isStart= false;
 		if(isStart){
 
 			// The tiny smooth time of 0.3/90 makes the camera snap almost at once.
-			float newPosition = Mathf.SmoothDamp(transform.position.x, target.position.x, ref yVelocity, smoothTime/90);
+			float newPosition = Mathf.SmoothDamp(transform.position.x, target.position.x, ref xVelocity, smoothTime/90);
 			transform.position = new Vector3(newPosition, transform.position.y, transform.position.z);
 		}
 		
