@@ -17,7 +17,6 @@ public class preLoad : MonoBehaviour {
 		// These values are set before the scene changes, so the menu sees them.
 		SpeedControl.BGmusic = true;
 		SpeedControl.analog = false;
-		SpeedControl.analog = false;
 		Application.LoadLevel("Menu");
 	}
 
